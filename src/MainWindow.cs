@@ -44,9 +44,10 @@ namespace AuraWeb
             string input = UrlBar.Text.Trim();
             if (string.IsNullOrEmpty(input)) return;
 
-            if (!input.Contains(".") && !input.StartsWith("http"))
+            bool hasScheme = input.StartsWith("http://") || input.StartsWith("https://");
+            if ((!input.Contains(".") || input.Contains(" ")) && !hasScheme)
                 input = "https://www.google.com/search?q=" + WebUtility.UrlEncode(input);
-            else if (!input.StartsWith("http"))
+            else if (!hasScheme)
                 input = "https://" + input;
 
             webView.Source = new Uri(input);
