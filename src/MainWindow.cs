@@ -24,11 +24,9 @@ namespace AuraWeb
         {
             if (webView.Source != null)
             {
-                // Any address containing "index.html" clears the bar, not only the local start
-                // page.
                 string url = webView.Source.ToString();
                 // Sadece index.html ise barı temizle, değilse linki yaz
-                UrlBar.Text = url.Contains("index.html") ? "" : url;
+                UrlBar.Text = webView.Source == new Uri(homePath) ? "" : url;
             }
         }
 
@@ -64,7 +62,7 @@ namespace AuraWeb
             var currentSource = webView.Source;
             // The start page is never saved, matching how the bar hides it. Each click appends one
             // more line, so repeated saves leave duplicate entries.
-            if (currentSource != null && !currentSource.ToString().Contains("index.html"))
+            if (currentSource != null && currentSource != new Uri(homePath))
             {
                 string pro_dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "links.txt");
                 try
