@@ -75,6 +75,6 @@ namespace AuraWeb
         }
         
         private void Back_Click(object sender, RoutedEventArgs e) => webView.GoBack();
-        private void Reload_Click(object sender, RoutedEventArgs e) => webView.Reload();
+        private void Reload_Click(object sender, RoutedEventArgs e) => webView.CoreWebView2?.Reload();
     }
 }
