@@ -64,10 +64,10 @@ namespace AuraWeb
             // more line, so repeated saves leave duplicate entries.
             if (currentSource != null && currentSource != new Uri(homePath))
             {
-                string pro_dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "links.txt");
+                string linksPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "links.txt");
                 try
                 {
-                    File.AppendAllLines(pro_dir, new[] { currentSource.ToString() });
+                    File.AppendAllLines(linksPath, new[] { currentSource.ToString() });
                     MessageBox.Show("Hızlı Erişime Eklendi!");
                 }
                 catch (Exception ex) { MessageBox.Show("Kaydedilemedi: " + ex.Message); }
