@@ -24,9 +24,8 @@ namespace AuraWeb
         {
             if (webView.Source != null)
             {
-                string url = webView.Source.ToString();
                 // Sadece index.html ise barı temizle, değilse linki yaz
-                UrlBar.Text = webView.Source == new Uri(homePath) ? "" : url;
+                UrlBar.Text = webView.Source == new Uri(homePath) ? "" : webView.Source.ToString();
             }
         }
 
